@@ -54,8 +54,10 @@ namespace OBDEDEX.VTKImport
         public void Help_Executing(object sender, EventArgs e) { Module1.vtkHelpCommand(); }
 
         public void Register_Updating(object sender, EventArgs e) { ((Command)sender).IsEnabled = true; }
+        public void Register_Executing(object sender, EventArgs e) { Module1.vtkRegisterCommand(); }
 
         public void About_Updating(object sender, EventArgs e) { ((Command)sender).IsEnabled = true; }
+        public void About_Executing(object sender, EventArgs e) { Module1.vtkAboutCommand(); }
 
         #region [Tab] Custom tab initialization methods
         private void InitializeImport()
