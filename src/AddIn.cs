@@ -84,7 +84,7 @@ namespace OBDEDEX.VTKImport
             command.Updating += new EventHandler<EventArgs>(this.Help_Updating);
             command.Executing += new EventHandler<EventArgs>(this.Help_Executing);
         }
-                private void InitializeRegister()
+        private void InitializeRegister()
         {
             Command command = Command.Create("VTKImport.Register");
             command.Text = "Register";
