@@ -71,8 +71,8 @@ namespace OBDEDEX.VTKImport
             command.Journal = false;
             // The cast fails if the resource is not an Image; a missing name yields a null image.
             command.Image = (Image)Resources.GetObject("Import");
-            command.Updating += new EventHandler<EventArgs>(this.Import_Updating);
-            command.Executing += new EventHandler<EventArgs>(this.Import_Executing);
+            command.Updating += Import_Updating;
+            command.Executing += Import_Executing;
         }
         private void InitializeHelp()
         {
@@ -81,8 +81,8 @@ namespace OBDEDEX.VTKImport
             command.Hint = "Click to display the VTK Import for SpaceClaim help file";
             command.Journal = false;
             command.Image = (Image)Resources.GetObject("Help");
-            command.Updating += new EventHandler<EventArgs>(this.Help_Updating);
-            command.Executing += new EventHandler<EventArgs>(this.Help_Executing);
+            command.Updating += Help_Updating;
+            command.Executing += Help_Executing;
         }
         private void InitializeRegister()
         {
@@ -91,8 +91,8 @@ namespace OBDEDEX.VTKImport
             command.Hint = "Click to register your copy of VTK Import for SpaceClaim";
             command.Journal = false;
             command.Image = (Image)Resources.GetObject("Register");
-            command.Updating += new EventHandler<EventArgs>(this.Register_Updating);
-            command.Executing += new EventHandler<EventArgs>(this.Register_Executing);
+            command.Updating += Register_Updating;
+            command.Executing += Register_Executing;
         }
         private void InitializeAbout()
         {
@@ -101,8 +101,8 @@ namespace OBDEDEX.VTKImport
             command.Hint = "Click to display the VTK Import for SpaceClaim about box";
             command.Journal = false;
             command.Image = (Image)Resources.GetObject("About");
-            command.Updating += new EventHandler<EventArgs>(this.About_Updating);
-            command.Executing += new EventHandler<EventArgs>(this.About_Executing);
+            command.Updating += About_Updating;
+            command.Executing += About_Executing;
         }
         /// <summary>
         /// The manager is created lazily on first use and then reused. This is not thread-safe, but
